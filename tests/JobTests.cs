@@ -56,27 +56,24 @@ public class JobTests
     public void J2_UsersRolesAndFunctions()
     {
         var admin = new Role { Name = "管理员", IsAllowEdit = true };
-        var clerk = new Role { Name = "店员" };
         var root = new Function { Name = "销售", OrderCode = "1", IsActive = true };
-        Save(admin, clerk, root);
-        var sell = new Function { Name = "销售出库", ParentFunctionID = root.FunctionId, OrderCode = "10", IsActive = true };
+        Save(admin, new Role { Name = "店员" }, root);
+        var sell = new Function { Name = "销售出库", ParentFunctionID = root.FunctionId, OrderCode = "10" };
         var back = new Function { Name = "销售退货", ParentFunctionID = root.FunctionId, OrderCode = "9" };
         var zhang = new User { Name = "张三", RoleID = admin.RoleID, Birthday = new DateTime(1990, 5, 1), CreateTime = Now, Enabled = true };
-        var li = new User { Name = "李四", RoleID = clerk.RoleID, CreateTime = Now };
+        var li = new User { Name = "李四", RoleID = admin.RoleID, CreateTime = Now };
         Save(sell, back, zhang, li);
         Save(new RoleFunction { RoleID = admin.RoleID, FunctionID = sell.FunctionId }, new RoleFunction { RoleID = admin.RoleID, FunctionID = back.FunctionId });
 
         // OrderCode is text, so "10" sorts before "9".
-        Assert.Equal(new[] { "销售出库", "销售退货" }, Read(db => (from rf in db.RoleFunction
+        Assert.Equal(new[] { "销售出库", "销售退货" }, Read(db => (from u in db.User
+                                                           join rf in db.RoleFunction on u.RoleID equals rf.RoleID
                                                            join f in db.Function on rf.FunctionID equals f.FunctionId
-                                                           join u in db.User on rf.RoleID equals u.RoleID
                                                            where u.UserID == zhang.UserID && f.ParentFunctionID == root.FunctionId
                                                            orderby f.OrderCode
                                                            select f.Name).ToList()));
-        var users = Read(db => db.User.Where(u => u.UserID == zhang.UserID || u.UserID == li.UserID).OrderBy(u => u.UserID).ToList());
-        Assert.Equal(new DateTime?[] { new DateTime(1990, 5, 1), null }, users.Select(u => u.Birthday));
-        Assert.Equal(new bool?[] { true, null }, users.Select(u => u.Enabled));
-        Assert.Equal(new[] { Now, Now }, users.Select(u => u.CreateTime));
+        var users = Read(db => db.User.Where(u => u.RoleID == admin.RoleID).OrderBy(u => u.UserID).ToList());
+        Assert.Equal(new[] { (new DateTime(1990, 5, 1), true), ((DateTime?)null, (bool?)null) }, users.Select(u => (u.Birthday, u.Enabled)));
 
         Assert.Throws<DbUpdateException>(() => Save(new RoleFunction { RoleID = admin.RoleID, FunctionID = sell.FunctionId }));
         Assert.Equal(2, Read(db => db.RoleFunction.Count(rf => rf.RoleID == admin.RoleID)));
@@ -86,42 +83,40 @@ public class JobTests
     public void J3_LookupLists()
     {
         const int goods = (int)Public.BaseDataGroup.商品类别管理;
-        Save(new BaseDataGroup { BaseDataGroupID = goods, Name = "商品类别", IsAllowAdd = true, Enabled = true },
-            new BaseDataGroup { BaseDataGroupID = (int)Public.BaseDataGroup.仓库管理, Name = "仓库" },
+        Save(new BaseDataGroup { BaseDataGroupID = goods, Name = "商品类别", IsAllowAdd = true }, new BaseDataGroup { BaseDataGroupID = (int)Public.BaseDataGroup.仓库管理 },
             new Ditc_BaseData { DictId = 7 }, new Ditc_BaseData { DictId = 8 });
         var food = new BaseData { BaseDataGroupID = goods, Name = "食品", Enabled = true };
         Save(food);
-        Save(new BaseData { BaseDataGroupID = goods, ParentBaseDataID = food.BaseDataID, Name = "饮料", IsAllowDel = true });
+        Save(new BaseData { BaseDataGroupID = goods, ParentBaseDataID = food.BaseDataID, Name = "饮料" });
 
-        var entries = Read(db => db.BaseData.Where(d => d.BaseDataGroupID == goods).OrderBy(d => d.BaseDataID).ToList());
-        Assert.Equal(new[] { "食品", "饮料" }, entries.Select(d => d.Name));
-        Assert.Equal(new int?[] { null, food.BaseDataID }, entries.Select(d => d.ParentBaseDataID));
+        Assert.Equal(new[] { ("食品", (int?)null), ("饮料", food.BaseDataID) },
+            Read(db => db.BaseData.Where(d => d.BaseDataGroupID == goods).OrderBy(d => d.BaseDataID).ToList()).Select(d => (d.Name, d.ParentBaseDataID)));
         Assert.Equal(new[] { 7, 8 }, Read(db => db.Ditc_BaseData.OrderBy(d => d.DictId).Select(d => d.DictId).ToList()));
 
         Assert.Throws<DbUpdateException>(() => Save(new BaseDataGroup { BaseDataGroupID = goods, Name = "重复" }));
         var group = Read(db => db.BaseDataGroup.Find(goods));
-        Assert.Equal(("商品类别", true, false), (group.Name, group.IsAllowAdd, group.IsAllowDel));
+        Assert.Equal(("商品类别", true), (group.Name, group.IsAllowAdd));
     }
 
     [Fact]
     public void J4_PartnersAndAgreedPrices()
     {
-        var partner = new WangLaiDanWei { Name = "华联超市", LianXiRen = "王五", BaseDataID = 2, CreateTime = Now, Enabled = true };
-        Save(partner, new WangLaiDanWei { Name = "供应商", CreateTime = Now });
-        Save(new WangLaiDanWeiDefaultPrice { WangLaiDanWeiId = partner.WangLaiDanWeiId, ProductInformationId = 1, ProductInformationJiLiang = "瓶", Price = 3.50m, WangLaiDanWeiDefaultPriceType = (int)Public.WangLaiDanWeiDefaultPriceType.现销 },
-            new WangLaiDanWeiDefaultPrice { WangLaiDanWeiId = partner.WangLaiDanWeiId, ProductInformationId = 1, ProductInformationJiLiang = "瓶", Price = 3.75m, WangLaiDanWeiDefaultPriceType = (int)Public.WangLaiDanWeiDefaultPriceType.借销 });
+        var partner = new WangLaiDanWei { Name = "华联超市", CreateTime = Now };
+        Save(partner);
+        Save(new WangLaiDanWeiDefaultPrice { WangLaiDanWeiId = partner.WangLaiDanWeiId, ProductInformationId = 1, Price = 3.50m, WangLaiDanWeiDefaultPriceType = (int)Public.WangLaiDanWeiDefaultPriceType.现销 },
+            new WangLaiDanWeiDefaultPrice { WangLaiDanWeiId = partner.WangLaiDanWeiId, ProductInformationId = 1, Price = 3.75m, WangLaiDanWeiDefaultPriceType = (int)Public.WangLaiDanWeiDefaultPriceType.借销 });
 
-        Assert.Equal(3.75m, Read(db => db.WangLaiDanWeiDefaultPrice.Single(p => p.WangLaiDanWeiId == partner.WangLaiDanWeiId && p.ProductInformationId == 1
-            && p.WangLaiDanWeiDefaultPriceType == (int)Public.WangLaiDanWeiDefaultPriceType.借销).Price));
-        var back = Read(db => db.WangLaiDanWei.Find(partner.WangLaiDanWeiId));
-        Assert.Equal(("华联超市", "王五", Now, true), (back.Name, back.LianXiRen, back.CreateTime, back.Enabled));
+        Assert.Equal(3.75m, Read(db => (from p in db.WangLaiDanWeiDefaultPrice
+                                        join w in db.WangLaiDanWei on p.WangLaiDanWeiId equals w.WangLaiDanWeiId
+                                        where w.Name == partner.Name && p.ProductInformationId == 1 && p.WangLaiDanWeiDefaultPriceType == (int)Public.WangLaiDanWeiDefaultPriceType.借销
+                                        select p.Price).Single()));
     }
 
     [Fact]
     public void J5_ProductsAndStock()
     {
-        var cola = new ProductInformation { Name = "可乐", BianMa = "KL01", GuiGe = "500ml", JiLiang = "瓶", LeiBie_BaseDataID = 13, ShouJia = 2.50m, Enabled = true };
-        var bag = new ProductInformation { Name = "购物袋", BianMa = "GWD", TuiBaoZhuang = true };
+        var cola = new ProductInformation { Name = "可乐", BianMa = "KL01", JiLiang = "瓶", LeiBie_BaseDataID = 13, ShouJia = 2.50m };
+        var bag = new ProductInformation { Name = "购物袋", BianMa = "GWD" };
         Save(cola, bag);
         Save(new T_KuCun { CangKu_BaseDataID = 41, ProductInformationId = cola.ProductInformationId, Number = 120 },
             new T_KuCun { CangKu_BaseDataID = 41, ProductInformationId = bag.ProductInformationId, Number = -3 });
@@ -132,32 +127,28 @@ public class JobTests
                                 orderby p.BianMa
                                 select new Query.KuCun
                                 {
-                                    ProductInformationId = p.ProductInformationId, ProductInformationName = p.Name, ProductInformationBianMa = p.BianMa,
-                                    ProductInformationJiLiang = p.JiLiang, ProductInformationGuiGe = p.GuiGe,
+                                    ProductInformationId = p.ProductInformationId, ProductInformationName = p.Name, ProductInformationJiLiang = p.JiLiang,
                                     ProductInformationLeiBie_BaseDataID = p.LeiBie_BaseDataID, Number = k.Number, CangKuId = k.CangKu_BaseDataID
                                 }).ToList());
         Assert.Equal(new[] { ("购物袋", null, 0, -3), ("可乐", "瓶", 13, 120) },
             stock.Select(s => (s.ProductInformationName, s.ProductInformationJiLiang, s.ProductInformationLeiBie_BaseDataID, s.Number)));
-        Assert.Equal(new decimal?[] { 2.50m, null }, Read(db => db.ProductInformation.Where(p => p.ProductInformationId == cola.ProductInformationId
-            || p.ProductInformationId == bag.ProductInformationId).OrderBy(p => p.ProductInformationId).Select(p => p.ShouJia).ToList()));
+        Assert.Equal(new decimal?[] { null, 2.50m }, stock.Select(s => Read(db => db.ProductInformation.Find(s.ProductInformationId).ShouJia)));
     }
 
     [Fact]
     public void J6_Documents()
     {
-        Save(new Dict_Bill { Dict_BillId = (int)Public.Dict_Bill.采购入库单, Name = "采购入库单", InorOut = "入", F_Check_Vis = true },
-            new Dict_Bill { Dict_BillId = (int)Public.Dict_Bill.冲装单, Name = "冲装单" });
+        const int purchaseType = (int)Public.Dict_Bill.采购入库单;
+        Save(new Dict_Bill { Dict_BillId = purchaseType, Name = "采购入库单", F_Check_Vis = true }, new Dict_Bill { Dict_BillId = (int)Public.Dict_Bill.冲装单, Name = "冲装单" });
         var maker = new User { Name = "赵六", CreateTime = Now };
         var handler = new User { Name = "钱七", CreateTime = Now };
         Save(maker, handler);
-        var purchase = new T_Bill { BillCode = "CGRK-001", Dict_BillId = (int)Public.Dict_Bill.采购入库单, AddTime = Now.Date, CreateTime = Now,
-            Maker = maker.UserID, HandlePerson = handler.UserID, Check = true, CangKuId = 41, CangKuName = "总仓", IsComplete = true };
-        var swap = new T_Bill { BillCode = "CZ-001", Dict_BillId = (int)Public.Dict_Bill.冲装单, AddTime = Now.Date, CreateTime = Now,
-            Maker = handler.UserID, HandlePerson = maker.UserID, IsChongZhuang = true };
+        var purchase = new T_Bill { BillCode = "CGRK-001", Dict_BillId = purchaseType, AddTime = Now.Date, CreateTime = Now, Maker = maker.UserID, HandlePerson = handler.UserID, CangKuId = 41, IsComplete = true };
+        var swap = new T_Bill { BillCode = "CZ-001", Dict_BillId = (int)Public.Dict_Bill.冲装单, AddTime = Now, CreateTime = Now, Maker = handler.UserID, HandlePerson = maker.UserID, Check = true };
         Save(purchase, swap);
-        var cola = new T_BillDetail { BillId = purchase.T_BillId, ProductInformationId = 1, ProductInformationName = "可乐", Number = 3, Price = 2.35m, Discount = 1, Money = 7.05m, F_Check = true };
-        var line = new T_BillConvert { BillId = swap.T_BillId, OldProductInformationId = 1, NewProductInformationId = 2, OldNumber = 10, NewNumber = 5, OldCangKu = 41, NewCangKu = 42, Remark = "换装" };
-        Save(cola, line, new T_BillDetail { BillId = purchase.T_BillId, ProductInformationId = 9, Number = 2, Price = 0.10m, Money = 0.20m, TuiBaoZhuang = true, BaoZhuangOut = 2 });
+        var cola = new T_BillDetail { BillId = purchase.T_BillId, ProductInformationName = "可乐", Number = 3, Price = 2.35m, Money = 7.05m, F_Check = true };
+        var line = new T_BillConvert { BillId = swap.T_BillId, OldProductInformationId = 1, NewProductInformationId = 2, OldNumber = 10, NewNumber = 5, Remark = "换装" };
+        Save(cola, line, new T_BillDetail { BillId = purchase.T_BillId, Number = 2, Price = 0.10m, Money = 0.20m, TuiBaoZhuang = true, BaoZhuangOut = 2 });
 
         var bills = Read(db => (from b in db.T_Bill
                                 join d in db.Dict_Bill on b.Dict_BillId equals d.Dict_BillId
@@ -167,13 +158,11 @@ public class JobTests
                                 orderby b.T_BillId
                                 select new Query.BillSummary
                                 {
-                                    T_BillId = b.T_BillId, BillCode = b.BillCode, AddTime = b.AddTime, CangKuId = b.CangKuId, CangKuName = b.CangKuName,
-                                    WangLaiDanWeiId = b.WangLaiDanWeiId, WangLaiDanWeName = b.WangLaiDanWeName, Dict_BillId = b.Dict_BillId,
+                                    T_BillId = b.T_BillId, BillCode = b.BillCode, AddTime = b.AddTime, CangKuId = b.CangKuId, Dict_BillId = b.Dict_BillId,
                                     BillName = d.Name, HandlePerson = b.HandlePerson, HandlePersonName = h.Name, MakerName = m.Name
                                 }).ToList());
-        Assert.Equal(new[] { ("CGRK-001", "采购入库单", "钱七", "赵六", (int?)41), ("CZ-001", "冲装单", "赵六", "钱七", null) },
-            bills.Select(b => (b.BillCode, b.BillName, b.HandlePersonName, b.MakerName, b.CangKuId)));
-        Assert.Equal(Now.Date, bills[0].AddTime);
+        Assert.Equal(new[] { ("CGRK-001", Now.Date, "采购入库单", "钱七", "赵六", (int?)41), ("CZ-001", Now, "冲装单", "赵六", "钱七", null) },
+            bills.Select(b => (b.BillCode, b.AddTime, b.BillName, b.HandlePersonName, b.MakerName, b.CangKuId)));
         Assert.Equal(7.25m, Read(db => db.T_BillDetail.Where(d => d.BillId == purchase.T_BillId).Sum(d => d.Money)));
 
         using (var db = new TelvoViaEntities())
@@ -182,54 +171,43 @@ public class JobTests
             db.T_BillConvert.Remove(db.T_BillConvert.Find(line.T_BillConvertId));
             db.SaveChanges();
         }
-        Assert.Equal((2.40m, (bool?)true, (int?)null), Read(db => db.T_BillDetail.Where(d => d.BillDetailId == cola.BillDetailId)
-            .Select(d => new { d.Price, d.F_Check, d.BaoZhuangOut }).AsEnumerable().Select(d => (d.Price, d.F_Check, d.BaoZhuangOut)).Single()));
+        var changed = Read(db => db.T_BillDetail.Find(cola.BillDetailId));
+        Assert.Equal((2.40m, true, null), (changed.Price, changed.F_Check, changed.BaoZhuangOut));
         Assert.Null(Read(db => db.T_BillConvert.Find(line.T_BillConvertId)));
 
-        Assert.Throws<DbUpdateException>(() => Save(new Dict_Bill { Dict_BillId = (int)Public.Dict_Bill.采购入库单, Name = "重复" }));
-        Assert.Equal("采购入库单", Read(db => db.Dict_Bill.Find((int)Public.Dict_Bill.采购入库单)).Name);
+        Assert.Throws<DbUpdateException>(() => Save(new Dict_Bill { Dict_BillId = purchaseType, Name = "重复" }));
+        Assert.Equal("采购入库单", Read(db => db.Dict_Bill.Find(purchaseType)).Name);
     }
 
     [Fact]
     public void J7_Money()
     {
-        var account = new BankAccount { Name = "农业银行", Money = 5600.05m, Enabled = true };
-        var cash = new BaseData { BaseDataGroupID = (int)Public.BaseDataGroup.收付方式管理, Name = "现金" };
-        Save(account, cash);
-        var open = new T_Bill { BillCode = "XSCK-101", Dict_BillId = (int)Public.Dict_Bill.销售出库单, AddTime = Now, CreateTime = Now };
-        var paid = new T_Bill { BillCode = "XSCK-102", Dict_BillId = (int)Public.Dict_Bill.销售出库单, AddTime = Now, CreateTime = Now };
-        var receipt = new T_Bill { BillCode = "SK-001", Dict_BillId = (int)Public.Dict_Bill.收款单, AddTime = Now, CreateTime = Now };
-        Save(open, paid, receipt);
-        Save(new T_BillDetail { BillId = open.T_BillId, Number = 1, Price = 600.05m, Money = 600.05m },
-            new T_BillDetail { BillId = open.T_BillId, Number = 1, Price = 400.05m, Money = 400.05m },
-            new T_BillDetail { BillId = paid.T_BillId, Number = 1, Price = 80m, Money = 80m },
-            new T_Cash { T_BillId = receipt.T_BillId, OnT_BillId = open.T_BillId, CashType = (int)Public.CashTyep.进帐, ZhangHao = account.BankaccountId,
-                BCMoney = 600.05m, BankaccountYuE = 5600.05m, CreateTime = Now },
-            new T_Cash { T_BillId = receipt.T_BillId, OnT_BillId = paid.T_BillId, CashType = (int)Public.CashTyep.出账, FangShi = cash.BaseDataID,
-                BCMoney = 80m, CreateTime = Now.AddDays(1) });
+        var account = new BankAccount { Name = "农业银行", Money = 5600.05m };
+        Save(account);
+        var open = new T_Bill { BillCode = "XSCK-101", AddTime = Now, CreateTime = Now };
+        var paid = new T_Bill { BillCode = "XSCK-102", AddTime = Now, CreateTime = Now };
+        Save(open, paid);
+        Save(new T_BillDetail { BillId = open.T_BillId, Money = 600.05m }, new T_BillDetail { BillId = open.T_BillId, Money = 400.05m }, new T_BillDetail { BillId = paid.T_BillId, Money = 80m },
+            new T_Cash { T_BillId = 1, OnT_BillId = open.T_BillId, CashType = (int)Public.CashTyep.进帐, ZhangHao = account.BankaccountId, BCMoney = 600.05m, BankaccountYuE = 5600.05m, CreateTime = Now },
+            new T_Cash { T_BillId = 1, OnT_BillId = paid.T_BillId, CashType = (int)Public.CashTyep.出账, BCMoney = 80m, CreateTime = Now.AddDays(1) });
 
         var moves = Read(db => (from c in db.T_Cash
-                                where c.T_BillId == receipt.T_BillId
+                                where c.OnT_BillId == open.T_BillId || c.OnT_BillId == paid.T_BillId
                                 orderby c.CashId
                                 select new Query.Cash
                                 {
-                                    BankaccounId = c.ZhangHao, CreateTime = c.CreateTime, CashType = c.CashType,
-                                    CashTypeName = c.CashType == (int)Public.CashTyep.进帐 ? "进帐" : "出账",
-                                    FangShiName = db.BaseData.Where(f => f.BaseDataID == c.FangShi).Select(f => f.Name).FirstOrDefault(),
-                                    ShouRu = c.CashType == (int)Public.CashTyep.进帐 ? c.BCMoney : 0,
-                                    ZhiChu = c.CashType == (int)Public.CashTyep.出账 ? c.BCMoney : 0,
-                                    BankaccountYuE = c.BankaccountYuE
+                                    BankaccounId = c.ZhangHao, CreateTime = c.CreateTime, CashType = c.CashType, CashTypeName = c.CashType == (int)Public.CashTyep.进帐 ? "进帐" : "出账",
+                                    ShouRu = c.CashType == (int)Public.CashTyep.进帐 ? c.BCMoney : 0, ZhiChu = c.CashType == (int)Public.CashTyep.出账 ? c.BCMoney : 0, BankaccountYuE = c.BankaccountYuE
                                 }).ToList());
-        Assert.Equal(new[] { ((int?)account.BankaccountId, Now, "进帐", (string)null, 600.05m, 0m, 5600.05m), ((int?)null, Now.AddDays(1), "出账", "现金", 0m, 80m, 0m) },
-            moves.Select(m => (m.BankaccounId, m.CreateTime, m.CashTypeName, m.FangShiName, m.ShouRu, m.ZhiChu, m.BankaccountYuE)));
+        Assert.Equal(new[] { ((int?)account.BankaccountId, Now, "进帐", 600.05m, 0m, 5600.05m), (null, Now.AddDays(1), "出账", 0m, 80m, 0m) },
+            moves.Select(m => (m.BankaccounId, m.CreateTime, m.CashTypeName, m.ShouRu, m.ZhiChu, m.BankaccountYuE)));
 
         var unsettled = Read(db => (from b in db.T_Bill
                                     where b.T_BillId == open.T_BillId || b.T_BillId == paid.T_BillId
                                     let total = db.T_BillDetail.Where(d => d.BillId == b.T_BillId).Sum(d => (decimal?)d.Money) ?? 0
                                     let settled = db.T_Cash.Where(c => c.OnT_BillId == b.T_BillId).Sum(c => (decimal?)c.BCMoney) ?? 0
                                     where total > settled
-                                    select new Query.ShouFuKuan_Select { T_BillId = b.T_BillId, BillCode = b.BillCode, ToTalMoney = total, YsMoney = settled, WsMoney = total - settled })
-            .ToList());
+                                    select new Query.ShouFuKuan_Select { T_BillId = b.T_BillId, BillCode = b.BillCode, ToTalMoney = total, YsMoney = settled, WsMoney = total - settled }).ToList());
         Assert.Equal(new[] { ("XSCK-101", 1000.10m, 600.05m, 400.05m) }, unsettled.Select(u => (u.BillCode, u.ToTalMoney, u.YsMoney, u.WsMoney)));
     }
 

@@ -20,7 +20,9 @@ while (tables.Read())
 {
     var table = tables.GetString(0);
     var columns = new List<(string Name, string Type, bool NotNull, int Key)>();
-    using (var info = new SqliteCommand($"select name, lower(type), \"notnull\" or pk, pk from pragma_table_info('{table}')", connection).ExecuteReader())
+    var command = new SqliteCommand("select name, lower(type), \"notnull\" or pk, pk from pragma_table_info(@table)", connection);
+    command.Parameters.AddWithValue("@table", table);
+    using (var info = command.ExecuteReader())
         while (info.Read())
             columns.Add((info.GetString(0), info.GetString(1), info.GetBoolean(2), info.GetInt32(3)));
     var key = "<Key>" + string.Concat(columns.Where(c => c.Key > 0).OrderBy(c => c.Key).Select(c => $"<PropertyRef Name=\"{c.Name}\" />")) + "</Key>";
