@@ -32,7 +32,8 @@ using (var db = new TelvoViaEntities())
                        Dict_BillId = b.Dict_BillId, BillName = b.BillName, HandlePerson = b.HandlePerson, HandlePersonName = u.Name
                    }).Single();
     Console.WriteLine($"{summary.BillName} {summary.BillCode} {summary.AddTime:yyyy-MM-dd} {summary.CangKuName} 经手人 {summary.HandlePersonName}");
-    foreach (var line in db.T_BillDetail.Where(d => d.BillId == bill.T_BillId).OrderBy(d => d.BillDetailId))
+    var lines = db.T_BillDetail.Where(d => d.BillId == bill.T_BillId).OrderBy(d => d.BillDetailId).ToList();
+    foreach (var line in lines)
         Console.WriteLine($"  {line.ProductInformationName} {line.Number} {line.JiLiang} x {line.Price:0.00} = {line.Money:0.00}");
-    Console.WriteLine($"  合计 {db.T_BillDetail.Where(d => d.BillId == bill.T_BillId).Sum(d => d.Money):0.00}");
+    Console.WriteLine($"  合计 {lines.Sum(d => d.Money):0.00}");
 }

@@ -13,7 +13,7 @@ using var connection = new SqliteConnection("data source=" + db + ";pooling=fals
 connection.Open();
 new SqliteCommand(File.ReadAllText(args[0]), connection).ExecuteNonQuery();
 
-var edm = new Dictionary<string, string> { ["int"] = "Int32", ["nvarchar"] = "String", ["decimal"] = "Decimal", ["bit"] = "Boolean", ["datetime"] = "DateTime" };
+var edm = new Dictionary<string, string> { ["integer"] = "Int32", ["int"] = "Int32", ["nvarchar"] = "String", ["decimal"] = "Decimal", ["bit"] = "Boolean", ["datetime"] = "DateTime" };
 string csdl = "", ssdl = "", msl = "", csets = "", ssets = "";
 using var tables = new SqliteCommand("select name from sqlite_master where type = 'table' order by name", connection).ExecuteReader();
 while (tables.Read())
@@ -28,7 +28,7 @@ while (tables.Read())
     var key = "<Key>" + string.Concat(columns.Where(c => c.Key > 0).OrderBy(c => c.Key).Select(c => $"<PropertyRef Name=\"{c.Name}\" />")) + "</Key>";
     string Nullable(bool notNull) => notNull ? " Nullable=\"false\"" : "";
     csdl += $"<EntityType Name=\"{table}\">{key}" + string.Concat(columns.Select(c =>
-        $"<Property Name=\"{c.Name}\" Type=\"{edm[c.Type == "integer" ? "int" : c.Type]}\"{Nullable(c.NotNull)} />")) + "</EntityType>\n";
+        $"<Property Name=\"{c.Name}\" Type=\"{edm[c.Type]}\"{Nullable(c.NotNull)} />")) + "</EntityType>\n";
     // Only a column declared exactly "integer primary key" numbers itself in SQLite.
     ssdl += $"<EntityType Name=\"{table}\">{key}" + string.Concat(columns.Select(c =>
         $"<Property Name=\"{c.Name}\" Type=\"{(c.Type == "integer" ? "int\" StoreGeneratedPattern=\"Identity" : c.Type)}\"{Nullable(c.NotNull)} />")) + "</EntityType>\n";
