@@ -1,5 +1,3 @@
-using System;
-
 namespace OblaVel
 {
     public partial class Function
