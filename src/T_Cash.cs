@@ -12,7 +12,7 @@ namespace OblaVel
         public int OnT_BillId { get; set; }
         public int? CashType { get; set; }
         public int? FangShi { get; set; }
-        public int ? ZhangHao { get; set; }
+        public int? ZhangHao { get; set; }
         /// <summary>
         /// Amount settled by this entry, beside the total, settled-so-far and open amounts of the
         /// target.
