@@ -56,7 +56,7 @@ namespace OblaVel
             /// Null when the movement goes through no bank account.
             /// </summary>
             public int? BankaccounId { get; set; }
-            public System.DateTime CreateTime { get; set; }
+            public DateTime CreateTime { get; set; }
             public int? CashType { get; set; }
             public string CashTypeName { get; set; }
             public string FangShiName { get; set; }
