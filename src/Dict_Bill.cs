@@ -2,10 +2,6 @@ namespace OblaVel
 {
     public partial class Dict_Bill
     {
-        public Dict_Bill()
-        {
-        }
-
         /// <summary>
         /// Key values line up with the Public.Dict_Bill codes, so rows and enum must stay in step.
         /// </summary>
